@@ -7,6 +7,7 @@ using Windows.Media.Ocr;
 using Windows.Storage;
 using System.Threading;
 using System.IO;
+using System.Globalization;
 
 namespace MicrosoftOCR
 {
@@ -177,7 +178,7 @@ namespace MicrosoftOCR
                 }
 
                 file = await StorageFile.GetFileFromPathAsync(imageFile);
-                var stream = await file.OpenAsync(FileAccessMode.Read);
+                using var stream = await file.OpenAsync(FileAccessMode.Read);
 
                 var decoder = await BitmapDecoder.CreateAsync(stream);
                 var bitmap = await decoder.GetSoftwareBitmapAsync();
@@ -230,23 +231,23 @@ namespace MicrosoftOCR
                         // (40,25), (10,25).
                         jsonYandexVisionWordObject.boundingBox.vertices.Add(new JsonYandexVision.Vertex3()
                         {
-                            x = word.BoundingRect.Left.ToString(),
-                            y = word.BoundingRect.Top.ToString()
+                            x = word.BoundingRect.Left.ToString(CultureInfo.InvariantCulture),
+                            y = word.BoundingRect.Top.ToString(CultureInfo.InvariantCulture)
                         });
                         jsonYandexVisionWordObject.boundingBox.vertices.Add(new JsonYandexVision.Vertex3()
                         {
-                            x = word.BoundingRect.Right.ToString(),
-                            y = word.BoundingRect.Top.ToString()
+                            x = word.BoundingRect.Right.ToString(CultureInfo.InvariantCulture),
+                            y = word.BoundingRect.Top.ToString(CultureInfo.InvariantCulture)
                         });
                         jsonYandexVisionWordObject.boundingBox.vertices.Add(new JsonYandexVision.Vertex3()
                         {
-                            x = word.BoundingRect.Right.ToString(),
-                            y = word.BoundingRect.Bottom.ToString()
+                            x = word.BoundingRect.Right.ToString(CultureInfo.InvariantCulture),
+                            y = word.BoundingRect.Bottom.ToString(CultureInfo.InvariantCulture)
                         });
                         jsonYandexVisionWordObject.boundingBox.vertices.Add(new JsonYandexVision.Vertex3()
                         {
-                            x = word.BoundingRect.Left.ToString(),
-                            y = word.BoundingRect.Bottom.ToString()
+                            x = word.BoundingRect.Left.ToString(CultureInfo.InvariantCulture),
+                            y = word.BoundingRect.Bottom.ToString(CultureInfo.InvariantCulture)
                         });
                         jsonYandexVisionLineObject.words.Add(jsonYandexVisionWordObject);
                     }
