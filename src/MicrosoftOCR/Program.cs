@@ -188,22 +188,22 @@ namespace MicrosoftOCR
                 yandexVision.results = new List<JsonYandexVision.Result>();
                 // Builds the single chain results[0].results[0].textDetection.pages[0].blocks[0].
                 // Every recognized line goes into that one block.
-                JsonYandexVision.Result jsonYandexVisionObject = new JsonYandexVision.Result()
+                JsonYandexVision.Result jsonYandexVisionResultObject = new JsonYandexVision.Result()
                 {
                     results = new List<JsonYandexVision.Result2>()
                 };
-                yandexVision.results.Add(jsonYandexVisionObject);
-                JsonYandexVision.Result2 jsonYandexVisionObject1 = new JsonYandexVision.Result2()
+                yandexVision.results.Add(jsonYandexVisionResultObject);
+                JsonYandexVision.Result2 jsonYandexVisionResult2Object = new JsonYandexVision.Result2()
                 {
                     textDetection = new JsonYandexVision.TextDetection()
                 };
-                jsonYandexVisionObject1.textDetection.pages = new List<JsonYandexVision.Page>();
-                jsonYandexVisionObject.results.Add(jsonYandexVisionObject1);
+                jsonYandexVisionResult2Object.textDetection.pages = new List<JsonYandexVision.Page>();
+                jsonYandexVisionResultObject.results.Add(jsonYandexVisionResult2Object);
                 JsonYandexVision.Page jsonYandexVisionPageObject = new JsonYandexVision.Page()
                 {
                     blocks = new List<JsonYandexVision.Block>()
                 };
-                jsonYandexVisionObject1.textDetection.pages.Add(jsonYandexVisionPageObject);
+                jsonYandexVisionResult2Object.textDetection.pages.Add(jsonYandexVisionPageObject);
                 JsonYandexVision.Block jsonYandexVisionBlockObject = new JsonYandexVision.Block()
                 {
                     lines = new List<JsonYandexVision.Line>()
