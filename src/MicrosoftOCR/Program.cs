@@ -144,7 +144,7 @@ namespace MicrosoftOCR
                 resetevent.Reset();
                 // Processed is async void and cannot be awaited, so the event is the only
                 // completion signal.
-                new Thread(new ThreadStart(Processed)).Start();
+                new Thread(Processed).Start();
                 resetevent.WaitOne();
             }
             catch
@@ -162,29 +162,26 @@ namespace MicrosoftOCR
             {
                 JsonYandexVision.RootObject yandexVision = new JsonYandexVision.RootObject();
 
-                StorageFile file;
-                OcrEngine ocr = null;
+                OcrEngine ocr;
+                // This is a substring match, so any value containing "rus" (for example
+                // "rus+eng") selects Russian. Every other value selects English.
+                if (languages.Contains("rus"))
                 {
-                    // This is a substring match, so any value containing "rus" (for example
-                    // "rus+eng") selects Russian. Every other value selects English.
-                    if (languages.Contains("rus"))
-                    {
-                        ocr = OcrEngine.TryCreateFromLanguage(new Windows.Globalization.Language("ru-RU"));
-                    }
-                    else
-                    {
-                        ocr = OcrEngine.TryCreateFromLanguage(new Windows.Globalization.Language("en-US"));
-                    }
+                    ocr = OcrEngine.TryCreateFromLanguage(new Windows.Globalization.Language("ru-RU"));
+                }
+                else
+                {
+                    ocr = OcrEngine.TryCreateFromLanguage(new Windows.Globalization.Language("en-US"));
                 }
 
-                file = await StorageFile.GetFileFromPathAsync(imageFile);
+                StorageFile file = await StorageFile.GetFileFromPathAsync(imageFile);
                 using var stream = await file.OpenAsync(FileAccessMode.Read);
 
                 var decoder = await BitmapDecoder.CreateAsync(stream);
                 var bitmap = await decoder.GetSoftwareBitmapAsync();
                 var result = await ocr.RecognizeAsync(bitmap);
                 // TextAngle is nullable. A null angle is stored as 0.
-                yandexVision.textAngle = result.TextAngle == null ? 0 : (double)result.TextAngle;
+                yandexVision.textAngle = result.TextAngle ?? 0;
                 yandexVision.results = new List<JsonYandexVision.Result>();
                 // Builds the single chain results[0].results[0].textDetection.pages[0].blocks[0].
                 // Every recognized line goes into that one block.
